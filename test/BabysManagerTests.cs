@@ -69,12 +69,13 @@ public class BabysManagerTests : IAsyncLifetime
     public async Task CreateAsync_stores_baby_with_region_chain_and_tenant()
     {
         Guid tenant = Guid.NewGuid();
+        Guid user = Guid.NewGuid();
         using (_application.ServiceProvider.GetRequiredService<ICurrentTenant>().Change(tenant))
         {
-            Babys created = await CreateAsync();
+            Babys created = await CreateAsync(user);
 
             Babys stored = Assert.Single(await Babies.GetListAsync(x => x.Id == created.Id));
-            Assert.Equal(tenant, stored.TenantId);
+            Assert.Equal((tenant, user), (stored.TenantId, stored.UserId));
             Assert.Equal("Mia", stored.Name);
             Assert.Equal((111, "Xihu", 11, "Hangzhou", 1, "Zhejiang"),
                 (stored.CountyId, stored.County, stored.CityId, stored.City, stored.ProvinceId, stored.Province));
@@ -133,6 +134,10 @@ public class BabysManagerTests : IAsyncLifetime
         // An unknown county throws before anything is stored.
         await Assert.ThrowsAsync<BusinessException>(() => CreateAsync(countyId: 999));
         Assert.Single(await Babies.GetListAsync(x => true));
+
+        // An unknown province alone names provinceId.
+        BusinessException exception = await Assert.ThrowsAsync<BusinessException>(() => UpdateAsync(babys.Id, 999, 0, 0));
+        Assert.Equal("provinceId", exception.Message);
     }
 
     [Fact]

@@ -63,13 +63,13 @@ public class BabysManager : DomainService
         int countyId, string address, int sort
     )
     {
-        // Starts from placeholder values (empty strings, zero, 19000101 dates); every field except
-        // UserId is then overwritten by the setters below, so validation runs in one place. UserId
-        // stays null here.
+        // Starts from placeholder values (empty strings, zero, 19000101 dates); every field is then
+        // overwritten by the setters below, so validation runs in one place.
         Babys babys = new Babys(GuidGenerator.Create(), CurrentTenant.Id, null, "", 0, "", 19000101, "", "", 0, 0, 0, 0, 0, BirthType.First, 0, 0, 19000101, false, CarePerson.Mother, 0, "", 0, "", 0, "", "", 0);
         // Region is resolved first, so an unknown region ID throws before any other field is set
         // or anything is inserted.
         await SetRegion(babys, provinceId, cityId, countyId).ConfigureAwait(false);
+        await SetUserId(babys, userId).ConfigureAwait(false);
         babys.SetAddress(address);
         babys.SetAvator(avator);
         babys.SetBirthday(birthday);
@@ -221,7 +221,7 @@ public class BabysManager : DomainService
         {
             // With only a province given, the city and county fields are left as they were.
             Regions? province = await _regionsRepository.GetAsync(x => x.Id == provinceId).ConfigureAwait(false);
-            if (province is null) { throw new BusinessException("{0}不存在。", nameof(province.ParentId)); }
+            if (province is null) { throw new BusinessException("{0}不存在。", nameof(provinceId)); }
             babys.ProvinceId = province.Id;
             babys.Province = province.Name;
         }
