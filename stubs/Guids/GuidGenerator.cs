@@ -1,6 +1,5 @@
 // Stand-in for ABP's Volo.Abp.Guids IGuidGenerator and its generator.
 using System;
-using Volo.Abp.DependencyInjection;
 
 namespace Volo.Abp.Guids;
 
@@ -18,7 +17,7 @@ public interface IGuidGenerator
 /// <summary>
 /// Creates time-ordered Guids, which keep inserts in key order.
 /// </summary>
-public class SequentialGuidGenerator : IGuidGenerator, ISingletonDependency
+public class SequentialGuidGenerator : IGuidGenerator
 {
     /// <inheritdoc />
     public Guid Create()
