@@ -119,17 +119,17 @@ public class BabysManagerTests : IAsyncLifetime
     {
         Babys babys = await CreateAsync();
 
-        // A city alone fills city and province; the county stays.
+        // A city alone fills city and province; a county of another city is cleared.
         babys = await UpdateAsync(babys.Id, 0, 21, 0);
-        Assert.Equal((111, 21, "Nanjing", 2, "Jiangsu"), (babys.CountyId, babys.CityId, babys.City, babys.ProvinceId, babys.Province));
+        Assert.Equal((0, 21, "Nanjing", 2, "Jiangsu"), (babys.CountyId, babys.CityId, babys.City, babys.ProvinceId, babys.Province));
 
-        // A province alone leaves city and county as they were.
+        // A new province alone clears city and county.
         babys = await UpdateAsync(babys.Id, 1, 0, 0);
-        Assert.Equal((111, 21, 1, "Zhejiang"), (babys.CountyId, babys.CityId, babys.ProvinceId, babys.Province));
+        Assert.Equal((0, 0, 1, "Zhejiang"), (babys.CountyId, babys.CityId, babys.ProvinceId, babys.Province));
 
         // All three at 0 keep the region.
         babys = await UpdateAsync(babys.Id, 0, 0, 0);
-        Assert.Equal((111, 21, 1), (babys.CountyId, babys.CityId, babys.ProvinceId));
+        Assert.Equal((0, 0, 1), (babys.CountyId, babys.CityId, babys.ProvinceId));
 
         // An unknown county throws before anything is stored.
         await Assert.ThrowsAsync<BusinessException>(() => CreateAsync(countyId: 999));

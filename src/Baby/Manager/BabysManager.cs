@@ -212,6 +212,8 @@ public class BabysManager : DomainService
             if (city is null) { throw new BusinessException("{0}不存在。", nameof(cityId)); }
             Regions? province = await _regionsRepository.GetAsync(x => x.Id == city.ParentId).ConfigureAwait(false);
             if (province is null) { throw new BusinessException("{0}不存在。", nameof(city.ParentId)); }
+            // A county of another city is cleared.
+            if (babys.CityId != city.Id) { babys.CountyId = 0; babys.County = ""; }
             babys.CityId = city.Id;
             babys.City = city.Name;
             babys.ProvinceId = province.Id;
@@ -219,9 +221,11 @@ public class BabysManager : DomainService
         }
         else if (provinceId > 0)
         {
-            // With only a province given, the city and county fields are left as they were.
+            // With only a province given, the city and county fields are kept while the province
+            // stays the same, and cleared when it changes.
             Regions? province = await _regionsRepository.GetAsync(x => x.Id == provinceId).ConfigureAwait(false);
             if (province is null) { throw new BusinessException("{0}不存在。", nameof(provinceId)); }
+            if (babys.ProvinceId != province.Id) { babys.CityId = 0; babys.City = ""; babys.CountyId = 0; babys.County = ""; }
             babys.ProvinceId = province.Id;
             babys.Province = province.Name;
         }
