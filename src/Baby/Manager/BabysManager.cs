@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Threading.Tasks;
@@ -190,8 +189,7 @@ public class BabysManager : DomainService
     {
         if (countyId > 0)
         {
-            List<Regions> couties = await _regionsRepository.GetListAsync(x => x.Id == countyId).ConfigureAwait(false);
-            Regions? county = couties.FirstOrDefault();
+            Regions? county = (await _regionsRepository.GetListAsync(x => x.Id == countyId).ConfigureAwait(false)).FirstOrDefault();
             if (county is null) { throw new BusinessException("{0}不存在。", nameof(countyId)); }
             // City and province come from ParentId links, so the region store must keep county,
             // then city, then province as a chain.
