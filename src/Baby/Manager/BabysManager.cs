@@ -196,7 +196,7 @@ public class BabysManager : DomainService
             Regions? city = await _regionsRepository.GetAsync(x => x.Id == county.ParentId).ConfigureAwait(false);
             if (city is null) { throw new BusinessException("{0}不存在。", nameof(county.ParentId)); }
             Regions? province = await _regionsRepository.GetAsync(x => x.Id == city.ParentId).ConfigureAwait(false);
-            if (province is null) { throw new BusinessException("{0}不存在。", nameof(county.ParentId)); }
+            if (province is null) { throw new BusinessException("{0}不存在。", nameof(city.ParentId)); }
             babys.CountyId = county.Id;
             babys.County = county.Name;
             babys.CityId = city.Id;
