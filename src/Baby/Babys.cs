@@ -222,8 +222,7 @@ public class Babys : FullAuditedAggregateRoot<Guid>, ISoftDelete, IMultiTenant
     {
         // Enum casts accept any integer, so IsDefined rejects values with no named member before
         // they are stored.
-        bool isOk = System.Enum.IsDefined(typeof(Sex), sex);
-        if (!isOk) { throw new ArgumentException("{0}参数错误", nameof(sex)); }
+        if (!System.Enum.IsDefined(typeof(Sex), sex)) { throw new ArgumentException("{0}参数错误", nameof(sex)); }
         Sex = sex;
         return this;
     }
@@ -295,8 +294,7 @@ public class Babys : FullAuditedAggregateRoot<Guid>, ISoftDelete, IMultiTenant
 
     public Babys SetBirthType(BirthType birthType)
     {
-        bool isOk = System.Enum.IsDefined(typeof(BirthType), birthType);
-        if (!isOk) { throw new System.ArgumentException("{0}参数错误", nameof(birthType)); }
+        if (!System.Enum.IsDefined(typeof(BirthType), birthType)) { throw new ArgumentException("{0}参数错误", nameof(birthType)); }
         BirthType = birthType;
         return this;
     }
@@ -327,8 +325,7 @@ public class Babys : FullAuditedAggregateRoot<Guid>, ISoftDelete, IMultiTenant
 
     public Babys SetCarePerson(CarePerson carePerson)
     {
-        bool isOk = System.Enum.IsDefined(typeof(CarePerson), carePerson);
-        if (!isOk) { throw new System.ArgumentException("{0}参数错误", nameof(carePerson)); }
+        if (!System.Enum.IsDefined(typeof(CarePerson), carePerson)) { throw new ArgumentException("{0}参数错误", nameof(carePerson)); }
         CarePerson = carePerson;
         return this;
     }
